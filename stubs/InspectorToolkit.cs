@@ -1,0 +1,10 @@
+// Stand-in for the InspectorToolkit editor attributes: they only mark members for the editor and do nothing here.
+using System;
+
+namespace InspectorToolkit {
+	public enum PlayModeVisibility { AlwaysVisible }
+	public class ShowInInspectorAttribute : Attribute { public ShowInInspectorAttribute(PlayModeVisibility visibility = 0, bool option = false) { } }
+	public class ButtonMethodAttribute : Attribute { }
+	public class SuffixAttribute : Attribute { public SuffixAttribute(string suffix) { } }
+	public class ConditionalFieldAttribute : Attribute { public ConditionalFieldAttribute(string field, bool inverse) { } }
+}

@@ -1,0 +1,72 @@
+// Plain stand-in for the Unity engine: only the members that src/ and example/ call.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine {
+	public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+	public class ExecuteAlwaysAttribute : Attribute { }
+
+	public static class Mathf {
+		public static int Max(int a, int b) => Math.Max(a, b);
+		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
+	}
+
+	public struct Vector3 {
+		public float x, y, z;
+		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+		public static Vector3 zero => default;
+		public float this[int i] {
+			get => i == 0 ? x : i == 1 ? y : z;
+			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
+		}
+		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
+		public override string ToString() => $"({x}, {y}, {z})";
+	}
+
+	public struct Bounds {
+		public Vector3 center, size;
+		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+	}
+
+	public class GameObject {
+		public Transform transform { get; private set; }
+		public bool activeSelf { get; private set; } = true;
+		public GameObject() => AddComponent<Transform>();
+		public void SetActive(bool value) => activeSelf = value;
+
+		// A RectTransform takes the Transform's place, and Awake runs at once.
+		public T AddComponent<T>() where T : Component, new() {
+			var component = new T { gameObject = this };
+			if (component is Transform t) transform = t;
+			component.SendMessage("Awake");
+			return component;
+		}
+	}
+
+	public class Component {
+		public GameObject gameObject { get; internal set; }
+		public Transform transform => gameObject.transform;
+		public void SendMessage(string methodName) =>
+			GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+	}
+
+	public class MonoBehaviour : Component { }
+
+	public class Transform : Component {
+		List<Transform> children = new List<Transform>();
+		Transform parent;
+		public int childCount => children.Count;
+		public Transform GetChild(int index) => children[index];
+		public void SetParent(Transform p) {
+			parent?.children.Remove(this);
+			(parent = p)?.children.Add(this);
+		}
+	}
+
+	public class RectTransform : Transform { }
+
+	public class Renderer : Component { public Bounds localBounds; }
+}
