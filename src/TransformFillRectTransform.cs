@@ -35,6 +35,25 @@ namespace Meldator.UI3D {
 		private Vector3[] corners = new Vector3[4];
 
 
+		void Update() {
+			containerTransform.GetWorldCorners(corners);
+			Bounds rect = CalculateBounds(corners);
+			Bounds target = TargetBounds;
+			Vector3 scale = targetTransform.localScale, center = rect.center + positionOffset, position = center;
+
+			for (int i = 0; i < 3; i++) {
+				if (rect.size[i] > 0) scale[i] = rect.size[i] / target.size[i] + scaleOffset[i];
+				position[i] -= target.center[i] * scale[i];
+			}
+
+			targetTransform.localScale = scale;
+			targetTransform.position = position;
+
+			if (contentTransform != null) {
+				contentTransform.position = center - new Vector3(0, 0, target.size.z * scale.z / 2);
+			}
+		}
+
 		private Bounds CalculateBounds(Vector3[] worldCorners) {
 			// Infinite starting extents let the first corner set both min and max on every axis.
 			Vector3 min = new Vector3(float.PositiveInfinity, float.PositiveInfinity, float.PositiveInfinity);

@@ -1,4 +1,4 @@
-// Stand-in for the InspectorToolkit editor attributes: they only mark members for the editor and do nothing here.
+// Stand-in for the InspectorToolkit editor attributes, which do nothing here.
 using System;
 
 namespace InspectorToolkit {

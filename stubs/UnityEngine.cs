@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine: only the members that src/ and example/ call.
+// Plain stand-in for the Unity engine: only the members this project calls.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -21,7 +21,7 @@ namespace UnityEngine {
 			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
 		}
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 		public override string ToString() => $"({x}, {y}, {z})";
 	}
@@ -32,12 +32,11 @@ namespace UnityEngine {
 	}
 
 	public class GameObject {
-		public Transform transform { get; private set; }
-		public bool activeSelf { get; private set; } = true;
+		public Transform transform;
+		public bool activeSelf = true;
 		public GameObject() => AddComponent<Transform>();
 		public void SetActive(bool value) => activeSelf = value;
 
-		// A RectTransform takes the Transform's place, and Awake runs at once.
 		public T AddComponent<T>() where T : Component, new() {
 			var component = new T { gameObject = this };
 			if (component is Transform t) transform = t;
@@ -47,17 +46,17 @@ namespace UnityEngine {
 	}
 
 	public class Component {
-		public GameObject gameObject { get; internal set; }
+		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
-		public void SendMessage(string methodName) =>
-			GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
+		public void SendMessage(string methodName) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 	}
 
 	public class MonoBehaviour : Component { }
 
 	public class Transform : Component {
-		List<Transform> children = new List<Transform>();
+		List<Transform> children = new();
 		Transform parent;
+		public Vector3 position, localScale = new Vector3(1, 1, 1);
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 		public void SetParent(Transform p) {
@@ -66,7 +65,13 @@ namespace UnityEngine {
 		}
 	}
 
-	public class RectTransform : Transform { }
+	// No rotation: centred on position, localScale.x by localScale.y.
+	public class RectTransform : Transform {
+		public void GetWorldCorners(Vector3[] corners) {
+			for (int i = 0; i < 4; i++)
+				corners[i] = position + new Vector3(i < 2 ? -localScale.x : localScale.x, i % 3 == 0 ? -localScale.y : localScale.y, 0) * 0.5f;
+		}
+	}
 
 	public class Renderer : Component { public Bounds localBounds; }
 }

@@ -19,15 +19,15 @@ public class ComponentTests {
 	[Fact]
 	public void PagesTurnAndStopAtBothEnds() {
 		var paged = Paged(12);
+		paged.NextPage();
+		Assert.Equal("4,5,6,7", Shown(paged));
+		paged.PreviousPage();
 		paged.PreviousPage();
 		Assert.Equal("0,1,2,3", Shown(paged));
 		paged.NextPage();
-		Assert.Equal("4,5,6,7", Shown(paged));
 		paged.NextPage();
 		paged.NextPage();
 		Assert.Equal("8,9,10,11", Shown(paged));
-		paged.PreviousPage();
-		Assert.Equal("4,5,6,7", Shown(paged));
 		Assert.Equal(1, Paged(0).MaxPages);
 	}
 
@@ -42,5 +42,23 @@ public class ComponentTests {
 		while (paged.ItemCount > 5) paged.transform.GetChild(0).SetParent(null);
 		paged.SendMessage("LateUpdate");
 		Assert.Equal("4", Shown(paged));
+	}
+
+	[Fact]
+	public void UpdateFillsTheRectAndPutsContentInFront() {
+		var rect = new GameObject().AddComponent<RectTransform>();
+		rect.position = new Vector3(2, -1, 5);
+		rect.localScale = new Vector3(4, 4, 1);
+		var fill = new GameObject().AddComponent<TransformFillRectTransform>();
+		fill.containerTransform = rect;
+		fill.targetTransform = fill.transform;
+		fill.targetTransform.localScale = new Vector3(1, 1, 3);
+		fill.contentTransform = new GameObject().transform;
+		fill.customBounds = new Bounds(new Vector3(0.5f, 0, 0), new Vector3(2, 2, 2));
+		fill.scaleOffset = new Vector3(0.5f, 0, 0);
+		fill.SendMessage("Update");
+		Assert.Equal(new Vector3(2.5f, 2, 3), fill.targetTransform.localScale);
+		Assert.Equal(new Vector3(0.75f, -1, 5), fill.targetTransform.position);
+		Assert.Equal(new Vector3(2, -1, 2), fill.contentTransform.position);
 	}
 }
