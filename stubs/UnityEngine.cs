@@ -65,7 +65,7 @@ namespace UnityEngine {
 		}
 	}
 
-	// No rotation: centred on position, localScale.x by localScale.y.
+	// Sized by localScale around position; no rotation.
 	public class RectTransform : Transform {
 		public void GetWorldCorners(Vector3[] corners) {
 			for (int i = 0; i < 4; i++)

@@ -52,13 +52,14 @@ public class ComponentTests {
 		var fill = new GameObject().AddComponent<TransformFillRectTransform>();
 		fill.containerTransform = rect;
 		fill.targetTransform = fill.transform;
-		fill.targetTransform.localScale = new Vector3(1, 1, 3);
+		fill.transform.localScale = new Vector3(1, 1, 3);
 		fill.contentTransform = new GameObject().transform;
 		fill.customBounds = new Bounds(new Vector3(0.5f, 0, 0), new Vector3(2, 2, 2));
 		fill.scaleOffset = new Vector3(0.5f, 0, 0);
+		fill.positionOffset = new Vector3(0, 0, -0.5f);
 		fill.SendMessage("Update");
-		Assert.Equal(new Vector3(2.5f, 2, 3), fill.targetTransform.localScale);
-		Assert.Equal(new Vector3(0.75f, -1, 5), fill.targetTransform.position);
-		Assert.Equal(new Vector3(2, -1, 2), fill.contentTransform.position);
+		Assert.Equal(new Vector3(2.5f, 2, 3), fill.transform.localScale);
+		Assert.Equal(new Vector3(0.75f, -1, 4.5f), fill.transform.position);
+		Assert.Equal(new Vector3(2, -1, 1.5f), fill.contentTransform.position);
 	}
 }
